@@ -12,10 +12,17 @@ namespace VeldeTro
         /// </summary>
         ATA_SMART_ATTR_TABLE m_AtaSmartData;
         private uint m_dwPowerOnTime = 0;
+        // The device to show; -1 shows the first device found.
+        private int m_nDeviceNumber = -1;
 
         public SmartForm()
         {
             InitializeComponent();
+        }
+
+        public SmartForm(int nDeviceNumber) : this()
+        {
+            m_nDeviceNumber = nDeviceNumber;
         }
 
         private void SmartForm_Load(object sender, EventArgs e)
@@ -36,6 +43,8 @@ namespace VeldeTro
                 this.Close();
                 return;
             }
+            if (m_nDeviceNumber >= 0)
+                nDeviceNum = m_nDeviceNumber;
             SQF.SelectDevice(nDeviceNum);
             if (!SQF.GetSmartAttribute(ref m_AtaSmartData))
             {
