@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using FenlaNex.Library;
+using VeldeTro;
 
 namespace FenvaTix
 {
