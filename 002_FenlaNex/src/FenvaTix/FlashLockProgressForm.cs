@@ -57,7 +57,6 @@ namespace FenvaTix
             // 
             this.BackColor = Color.White;
             this.ClientSize = new Size(320, 72);
-            this.ControlBox = false;
             this.Controls.Add(this.label_Progress);
             this.Controls.Add(this.progressBar_FlashLock);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

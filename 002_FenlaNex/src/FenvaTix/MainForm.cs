@@ -575,7 +575,8 @@ namespace FenvaTix
                 return;
             }
 
-            // default value
+            // default value; the SID type's handler reads the first device, not the last one found
+            SQF.SelectDevice(m_DeviceList[0].nDeviceNumber);
             comboBox_SIDType.SelectedIndex = 0;
             comboBox_SelectDevice.SelectedIndex = 0;
         }
