@@ -93,10 +93,11 @@ static int g_next_device;
 static time_t g_start;
 
 /*---------------------------------------------------------------------------- the device file */
-static void trim_end(char *s)
+/* Cuts the line end, and with blanks also the spaces and tabs before it. */
+static void trim_end(char *s, int blanks)
 {
     size_t n = strlen(s);
-    while (n > 0 && (s[n - 1] == '\n' || s[n - 1] == '\r' || s[n - 1] == ' ' || s[n - 1] == '\t'))
+    while (n > 0 && (s[n - 1] == '\n' || s[n - 1] == '\r' || (blanks && (s[n - 1] == ' ' || s[n - 1] == '\t'))))
         s[--n] = 0;
 }
 
@@ -111,7 +112,7 @@ static void set_key(DEVICE *dev, const char *name, const char *value)
         if (KEYS[i].type == KEY_TEXT)
             snprintf(field, TEXT_LEN, "%s", value);
         else if (KEYS[i].type == KEY_BOOL)
-            *(int *)field = strcmp(value, "yes") == 0;
+            *(int *)field = strncmp(value, "yes", 3) == 0;
         else
             *(uint32_t *)field = (uint32_t)strtoul(value, NULL, 10);
         return;
@@ -140,12 +141,12 @@ static void load_devices(void)
     while (fgets(line, sizeof(line), f))
     {
         char *name = line, *value;
-        trim_end(line);
+        trim_end(line, 0);
         while (*name == ' ' || *name == '\t')
             name++;
         if (*name == '#' || *name == 0)
             continue;
-        if (strcmp(name, "[device]") == 0)
+        if (strncmp(name, "[device]", 8) == 0)
         {
             if (g_device_count == MAX_DEVICES)
                 break;
@@ -155,8 +156,8 @@ static void load_devices(void)
         if (g_device_count == 0 || !(value = strchr(name, '=')))
             continue;
         *value++ = 0;
-        trim_end(name);
-        while (*value == ' ' || *value == '\t')
+        trim_end(name, 1);
+        if (*value == ' ')      /* "key = value": the value starts after one space */
             value++;
         set_key(&g_devices[g_device_count - 1], name, value);
     }
