@@ -447,10 +447,15 @@ int FenlaNex_ClearSecurityID2(void)
 }
 
 /*---------------------------------------------------------------------------- Flash lock */
+/* After the final 100 it waits a moment, so that the window has closed before the caller goes on
+ * (under Mono, a message box that the caller shows at once would hold the closing window). */
 static void post_progress(void *hWnd, int msgID, int percent)
 {
-    if (hWnd)
-        PostMessage(hWnd, (unsigned int)msgID, percent, 0);
+    if (!hWnd)
+        return;
+    PostMessage(hWnd, (unsigned int)msgID, percent, 0);
+    if (percent == 100)
+        usleep(300000);
 }
 
 int FenlaNex_IsSupportFlashLock(void *hWnd, int msgID)

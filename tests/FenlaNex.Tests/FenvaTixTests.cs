@@ -62,8 +62,8 @@ average_program = 150";
         {
             Ui.NoDevices();
             using (Modals modals = new Modals())
+            using (MainForm form = new MainForm())
             {
-                MainForm form = new MainForm();
                 form.Show();
                 Ui.Pump(200);
                 Assert.Equal("[MainForm.cs] MainForm() - Cannot find FenlaNex!", modals.Messages.First());

@@ -23,10 +23,12 @@ namespace FenvaTix
 
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_FLASHLOCK_PROGRESS)
+            //  Mono's Windows Forms uses the same message number for its own messages, whose wParam
+            //  is no percentage.
+            long nPercent = m.WParam.ToInt64();
+            if (m.Msg == WM_FLASHLOCK_PROGRESS && nPercent >= 0 && nPercent <= 100)
             {
-                int nPercent = Math.Max(0, Math.Min(100, m.WParam.ToInt32()));
-                this.progressBar_FlashLock.Value = nPercent;
+                this.progressBar_FlashLock.Value = (int)nPercent;
                 if (nPercent == 100)
                     Close();
                 return;
