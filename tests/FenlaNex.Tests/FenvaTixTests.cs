@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using FenlaNex.Library;
 using FenvaTix;
@@ -58,16 +59,15 @@ average_program = 150";
         }
 
         [Fact]
-        public void StartWithoutDeviceSaysSoAndCloses()
+        public void StartWithoutDeviceSaysSoAndEnds()
         {
             Ui.NoDevices();
             using (Modals modals = new Modals())
-            using (MainForm form = new MainForm())
             {
-                form.Show();
-                Ui.Pump(200);
-                Assert.Equal("[MainForm.cs] MainForm() - Cannot find FenlaNex!", modals.Messages.First());
-                Assert.True(form.IsDisposed || !form.Visible);
+                Thread main = new Thread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null));
+                main.Start();
+                Assert.True(main.Join(20000), "the program did not end");
+                Assert.Equal(new[] { "[MainForm.cs] MainForm() - Cannot find FenlaNex!" }, modals.Messages);
             }
         }
 

@@ -530,6 +530,7 @@ namespace FenvaTix
             {
                 MessageBox.Show("[MainForm.cs] MainForm() - Cannot find FenlaNex!");
                 Close();
+                return;
             }
 
             //  Get model name; Identify target product
