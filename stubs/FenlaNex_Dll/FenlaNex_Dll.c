@@ -511,16 +511,6 @@ int FenlaNex_DisableFlashLock(void *hWnd, int msgID)
 }
 
 /*---------------------------------------------------------------------------- Access code */
-int FenlaNex_IsAccessCodeValid(const uint16_t *strSN)
-{
-    DEVICE *dev = current_device();
-    char code[TEXT_LEN];
-    if (!dev)
-        return 0;
-    to_utf8(strSN, code, sizeof(code));
-    return strcmp(code, dev->access_code) == 0;
-}
-
 int FenlaNex_CreateAccessCode(const uint16_t *strAccessCode, int IsOverWrite)
 {
     DEVICE *dev = current_device();
@@ -539,4 +529,9 @@ int FenlaNex_CheckAccessCode(const uint16_t *strAccessCode)
         return SQF_SN_EMPTY;
     to_utf8(strAccessCode, code, sizeof(code));
     return strcmp(code, dev->access_code) == 0 ? SQF_SUCCESS : SQF_SN_DIFFERENT;
+}
+
+int FenlaNex_IsAccessCodeValid(const uint16_t *strSN)
+{
+    return FenlaNex_CheckAccessCode(strSN) == SQF_SUCCESS;
 }
