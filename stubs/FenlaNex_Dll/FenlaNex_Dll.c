@@ -51,7 +51,7 @@ typedef struct
     char model[TEXT_LEN], serial[TEXT_LEN], firmware[TEXT_LEN];
     char access_code[TEXT_LEN], security_id[TEXT_LEN], security_id2[TEXT_LEN];
     uint32_t security_id2_max;
-    int unused_sectors, flash_lock_supported, flash_lock_enabled, power_on_reported;
+    int unused_sectors, flash_lock_supported, flash_lock_enabled, power_on_reported, attributes_unreadable;
     ATA_SMART_ATTR_TABLE smart;
     ATTRIBUTE attributes[MAX_ATTRIBUTES];
     int attribute_count;
@@ -83,6 +83,7 @@ static const struct
     { "good_block_rate", KEY_NUMBER, offsetof(DEVICE, smart.nGoodBlockRate) },
     { "power_on_time", KEY_NUMBER, offsetof(DEVICE, smart.nPowerOnTime) },
     { "power_on_reported", KEY_BOOL, offsetof(DEVICE, power_on_reported) },
+    { "attributes_unreadable", KEY_BOOL, offsetof(DEVICE, attributes_unreadable) },
 };
 #define KEY_COUNT (sizeof(KEYS) / sizeof(KEYS[0]))
 
@@ -317,7 +318,7 @@ int FenlaNex_SelectDevice(int nDeviceNum)
 int FenlaNex_GetDeviceModelName(uint16_t *buf, int nMaxCount)
 {
     DEVICE *dev = current_device();
-    return dev ? to_utf16(dev->model, buf, nMaxCount) : 0;
+    return dev && dev->model[0] ? to_utf16(dev->model, buf, nMaxCount) : 0;
 }
 
 int FenlaNex_GetStorageSN(uint16_t *buf, int nMaxCount)
@@ -350,7 +351,7 @@ static int fill_smart_table(uint8_t *data, int len, int thresholds)
 {
     DEVICE *dev = current_device();
     int a, k;
-    if (!dev || !data || len < SMART_TABLE_LEN)
+    if (!dev || !data || len < SMART_TABLE_LEN || (!thresholds && dev->attributes_unreadable))
         return 0;
     memset(data, 0, (size_t)len);
     data[0] = 0x00;

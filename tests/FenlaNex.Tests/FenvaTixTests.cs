@@ -59,7 +59,7 @@ average_program = 150";
         }
 
         [Fact]
-        public void StartWithoutDeviceSaysSoAndEnds()
+        public void StartWithoutUsableDeviceSaysSo()
         {
             Ui.NoDevices();
             using (Modals modals = new Modals())
@@ -68,6 +68,17 @@ average_program = 150";
                 main.Start();
                 Assert.True(main.Join(20000), "the program did not end");
                 Assert.Equal(new[] { "[MainForm.cs] MainForm() - Cannot find FenlaNex!" }, modals.Messages);
+            }
+            // a device whose model can't be read: the window stays with none to choose
+            Ui.UseDevices("model =");
+            using (Modals modals = new Modals())
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Assert.Equal(new[] { "[MainForm.cs] MainForm() - FenlaNex select failed!" }, modals.Messages);
+                Ui.Menu(form, "changeAccessCodeToolStripMenuItem").PerformClick();
+                Ui.Pump(500);
+                Assert.DoesNotContain("SnForm", modals.FormsSeen);
             }
         }
 

@@ -92,7 +92,7 @@ power_on_reported = no";
         [Fact]
         public void HDDSmartReadsTheStandardAttributesWithThresholds()
         {
-            Ui.UseDevices(Reporting, Silent);
+            Ui.UseDevices(Reporting, Silent, "model = Unreadable\nattributes_unreadable = yes\nattribute = 194 70 60 30 5");
             HDDSmart smart = new HDDSmart();
             SMART_INFO temperature = smart.GetSmartData(0, SmartAttributeType.Temperature);
             Assert.Equal(new object[] { (byte)194, (byte)70, (byte)60, (byte)5 },
@@ -100,8 +100,11 @@ power_on_reported = no";
             Assert.Equal(new byte[] { 30, 0, 0, 0, 0, 0 }, temperature.Raw);
             Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0, 0, 0 }, smart.GetSmartData(0, SmartAttributeType.PowerOnHours).Raw);
             Assert.Equal(new byte[] { 9, 194 }, smart.GetAllSmartData(0).Select(a => a.AttribType));
+            // the attribute table can't be read: nothing, though the thresholds can
             Assert.Null(smart.GetSmartData(2, SmartAttributeType.Temperature));
             Assert.Null(smart.GetAllSmartData(2));
+            Assert.Null(smart.GetSmartData(3, SmartAttributeType.Temperature));
+            Assert.Null(smart.GetAllSmartData(3));
         }
     }
 }

@@ -44,7 +44,10 @@ namespace VeldeTro
         {
             get
             {
-                return m_attributes.Values;
+                if (m_attributes != null)
+                    return m_attributes.Values;
+                else
+                    return null;
             }
         }
         public SmartData()
@@ -110,8 +113,7 @@ namespace VeldeTro
         }
         /// <summary>
         /// The same 512-byte buffer is reused for the threshold read, so the attribute data must be
-        /// parsed before it is overwritten. If the attribute read fails, the threshold parse runs
-        /// against an empty table.
+        /// parsed before it is overwritten. If the attribute read fails, the thresholds are not read.
         /// </summary>
         private void ChangeDrive(int DiskNum)
         {
@@ -128,6 +130,8 @@ namespace VeldeTro
             {
                 currentySMART.PasorSmartAttribute(arrVendorSpecific);
             }
+            else
+                return;
             //read Smart Thresholds
             if (SQF.GetSmartThresholdsStd(arrVendorSpecific, arrVendorSpecific.Length))
             {

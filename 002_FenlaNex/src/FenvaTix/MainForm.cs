@@ -52,6 +52,7 @@ namespace FenvaTix
 			{
                 // find sqf
                 DetectFenlaNexDevice();
+                if (IsDisposed) return;
 
                 //  check if FenlaNex supports Flash Lock
                 bool bIsFlashLockSupported = SQF.IsSupportFlashLock(IntPtr.Zero, 0);
@@ -241,6 +242,7 @@ namespace FenvaTix
 
             // run thread
             ApplyFlashLockThread.Join();
+            dlg.Dispose();
             this.Show();
         }
 
@@ -318,7 +320,8 @@ namespace FenvaTix
             //  Endurance Check
             try
             {
-                SQF.GetSmartAttribute(ref Program.AtaSmartAttrTable);
+                if (!SQF.GetSmartAttribute(ref Program.AtaSmartAttrTable))
+                    Program.AtaSmartAttrTable = new ATA_SMART_ATTR_TABLE();
                 if (Program.AtaSmartAttrTable.nMaxProgram > Program.AtaSmartAttrTable.nAverageProgram)
                 {
                     if (Program.AtaSmartAttrTable.nMaxProgram == 0)
@@ -573,6 +576,7 @@ namespace FenvaTix
             if (m_DeviceList.Count == 0)
             {
                 MessageBox.Show("[MainForm.cs] MainForm() - FenlaNex select failed!");
+                changeAccessCodeToolStripMenuItem.Enabled = false;
                 return;
             }
 
