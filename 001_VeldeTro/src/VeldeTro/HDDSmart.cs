@@ -27,7 +27,7 @@ namespace VeldeTro
         private int m_structureVersion;
         private Dictionary<SmartAttributeType, SMART_INFO> m_attributes;
         /// <summary>
-        /// Returns null until PasorSmartAttribute has run. After that, asking for a type the table
+        /// Returns null until ParseSmartAttribute has run. After that, asking for a type the table
         /// did not contain throws KeyNotFoundException rather than returning null.
         /// </summary>
         public SMART_INFO this[SmartAttributeType v]
@@ -59,7 +59,7 @@ namespace VeldeTro
         /// when an entry would reach the end of the buffer. A repeated id overwrites the earlier
         /// entry.
         /// </summary>
-        public void PasorSmartAttribute(byte[] arrVendorSpecific)
+        public void ParseSmartAttribute(byte[] arrVendorSpecific)
         {
             m_attributes = new Dictionary<SmartAttributeType, SMART_INFO>();
             int x = 2;//the offset for the first attribute table
@@ -83,10 +83,10 @@ namespace VeldeTro
         }
         /// <summary>
         /// Uses the same 12-byte stride from offset 2, with the id at x and the threshold at x+1.
-        /// It must run after PasorSmartAttribute, and every id must already be in the table, or the
+        /// It must run after ParseSmartAttribute, and every id must already be in the table, or the
         /// lookup throws.
         /// </summary>
-        public void PasorSmartThresholds(byte[] arrVendorSpecific)//only for IDE drive
+        public void ParseSmartThresholds(byte[] arrVendorSpecific)//only for IDE drive
         {
             for (int x = 2; x < arrVendorSpecific.Length; x += 12)
             {
@@ -106,7 +106,7 @@ namespace VeldeTro
     }
     public class HDDSmart
     {
-        SmartData currentySMART;
+        SmartData currentSMART;
 
         public HDDSmart()
         {
@@ -119,23 +119,23 @@ namespace VeldeTro
         {
             if (!SQF.SelectDevice(DiskNum))
             {
-                currentySMART = null;
+                currentSMART = null;
                 return;
             }
-            currentySMART = new SmartData();
+            currentSMART = new SmartData();
             byte[] arrVendorSpecific = new byte[512];
 
             //read Smart Attribute
             if (SQF.GetSmartAttributeStd(arrVendorSpecific, arrVendorSpecific.Length))
             {
-                currentySMART.PasorSmartAttribute(arrVendorSpecific);
+                currentSMART.ParseSmartAttribute(arrVendorSpecific);
             }
             else
                 return;
             //read Smart Thresholds
             if (SQF.GetSmartThresholdsStd(arrVendorSpecific, arrVendorSpecific.Length))
             {
-                currentySMART.PasorSmartThresholds(arrVendorSpecific);
+                currentSMART.ParseSmartThresholds(arrVendorSpecific);
             }
         }
         /// <summary>
@@ -144,16 +144,16 @@ namespace VeldeTro
         public SMART_INFO GetSmartData(int DiskNum, SmartAttributeType Type)
         {
             ChangeDrive(DiskNum);
-            if (currentySMART != null)
-                return currentySMART[Type];
+            if (currentSMART != null)
+                return currentSMART[Type];
             else
                 return null;
         }
         public IEnumerable<SMART_INFO> GetAllSmartData(int DiskNum)
         {
             ChangeDrive(DiskNum);
-            if (currentySMART != null)
-                return currentySMART.Attributes;
+            if (currentSMART != null)
+                return currentSMART.Attributes;
             else
                 return null;
         }
