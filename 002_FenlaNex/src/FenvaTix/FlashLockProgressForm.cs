@@ -11,7 +11,7 @@ namespace FenvaTix
     /// </summary>
     public class FlashLockProgressForm : Form
     {
-        private const int WM_FLASHLOCK_PROGRESS = 0x401;    //  WM_USER+1, as MainForm passes it
+        public const int WM_FLASHLOCK_PROGRESS = 0x401;     //  WM_USER+1, which MainForm hands to the library
 
         private Label label_Progress;
         private ProgressBar progressBar_FlashLock;

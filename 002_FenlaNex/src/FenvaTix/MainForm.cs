@@ -86,7 +86,7 @@ namespace FenvaTix
 			{
 				int MaximumIdLength = GetSIDMaxLen();
 
-				TextBox txtBox = (TextBox)this.textBox_SecurityID;
+				TextBox txtBox = this.textBox_SecurityID;
 
 				//  更新Length值
 				if(txtBox.Text.Length > MaximumIdLength)
@@ -138,12 +138,12 @@ namespace FenvaTix
                 if (this.textBox_SecurityID.Text.Length > 0)
 				{
                     // write SID 1
-                    if (this.comboBox_SIDType.SelectedIndex == Convert.ToInt32((SID_TYPE.SID_1)))
+                    if (this.comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_1)
                     {
                         SQF.SetSecurityID(this.textBox_SecurityID.Text);
                     }
                     // write SID 2
-                    else if (this.comboBox_SIDType.SelectedIndex == Convert.ToInt32((SID_TYPE.SID_2)))
+                    else if (this.comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_2)
                     {
                         SQF.SetSecurityID2(this.textBox_SecurityID.Text);
                         
@@ -174,11 +174,11 @@ namespace FenvaTix
 
                 if (this.comboBox_SelectDevice.Text == STRING_ALL_DEVICE || this.textBox_SecurityID.Text.Length > 0)
                 {
-                    if (this.comboBox_SIDType.SelectedIndex == 0)
+                    if (this.comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_1)
                     {
                         SQF.ClearSecurityID();
                     }
-                    else if (this.comboBox_SIDType.SelectedIndex == 1)
+                    else if (this.comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_2)
                     {
                         SQF.ClearSecurityID2();
                     
@@ -232,7 +232,7 @@ namespace FenvaTix
         {
             // prepare thread
             FlashLockProgressForm dlg = new FlashLockProgressForm();
-            FlachLockThreadParam param = new FlachLockThreadParam(dlg.Handle, 0x401/*WM_USER+1*/);
+            FlashLockThreadParam param = new FlashLockThreadParam(dlg.Handle, FlashLockProgressForm.WM_FLASHLOCK_PROGRESS);
             Thread ApplyFlashLockThread = new Thread(new ParameterizedThreadStart(this.ApplyFlashLockThread));
             this.Hide();
             ApplyFlashLockThread.Start(param);
@@ -246,12 +246,12 @@ namespace FenvaTix
             this.Show();
         }
 
-        class FlachLockThreadParam
+        class FlashLockThreadParam
         {
             public IntPtr WndHandle;
             public Int32 MsgID;
 
-            public FlachLockThreadParam(IntPtr hWnd, Int32 msgID)
+            public FlashLockThreadParam(IntPtr hWnd, Int32 msgID)
             {
                 this.WndHandle = hWnd;
                 this.MsgID = msgID;
@@ -351,7 +351,7 @@ namespace FenvaTix
 
         void ApplyFlashLockThread(Object data)
         {
-            FlachLockThreadParam param = (FlachLockThreadParam)data;
+            FlashLockThreadParam param = (FlashLockThreadParam)data;
 
             if (radio_DisableFlashLock.Checked && m_bIsFlashLockEnable)
             {
@@ -380,7 +380,7 @@ namespace FenvaTix
                 textBox_SecurityIDMaxLen.Text = GetSIDMaxLen().ToString();
 
                 bool bEnable = true;
-                if (comboBox_SIDType.SelectedIndex == 0)
+                if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_1)
                 {
                     bEnable = SQF.IsUnusedSectorExist();
                 }
@@ -405,11 +405,11 @@ namespace FenvaTix
                 this.Cursor = Cursors.WaitCursor;
 
                 StringBuilder strSecureID = new StringBuilder(MAX_ID_LEN * sizeof(char));
-                if (comboBox_SIDType.SelectedIndex == Convert.ToInt32((SID_TYPE.SID_1)))
+                if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_1)
                 {
                     SQF.GetSecurityID(strSecureID, strSecureID.Capacity);
                 }
-                else if (comboBox_SIDType.SelectedIndex == Convert.ToInt32((SID_TYPE.SID_2)))
+                else if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_2)
                 {
                     SQF.GetSecurityID2(strSecureID, strSecureID.Capacity);
                 }
@@ -459,15 +459,13 @@ namespace FenvaTix
 
         private int GetSIDMaxLen()
         {
-            if (comboBox_SIDType.SelectedIndex == 0)
+            if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_1)
             {
                 return MAX_ID_LEN;
             }
-            else if (comboBox_SIDType.SelectedIndex == 1)
+            else if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_2)
             {
-                int MaxLen = 0;
-                MaxLen = SQF.GetSecurityID2_MaxLen();
-                return MaxLen;
+                return SQF.GetSecurityID2_MaxLen();
             }
             else
             {
@@ -483,11 +481,11 @@ namespace FenvaTix
                 this.Cursor = Cursors.WaitCursor;
 
                 StringBuilder strSecureID = new StringBuilder(MAX_ID_LEN * sizeof(char));
-                if (comboBox_SIDType.SelectedIndex == 0 && SQF.IsUnusedSectorExist())
+                if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_1 && SQF.IsUnusedSectorExist())
                 {
                     SQF.GetSecurityID(strSecureID, strSecureID.Capacity);
                 }
-                if (comboBox_SIDType.SelectedIndex == 1)
+                if (comboBox_SIDType.SelectedIndex == (int)SID_TYPE.SID_2)
                 {
                     SQF.GetSecurityID2(strSecureID, strSecureID.Capacity);
                 }
@@ -582,7 +580,7 @@ namespace FenvaTix
 
             // default value; the SID type's handler reads the first device, not the last one found
             SQF.SelectDevice(m_DeviceList[0].nDeviceNumber);
-            comboBox_SIDType.SelectedIndex = 0;
+            comboBox_SIDType.SelectedIndex = (int)SID_TYPE.SID_1;
             comboBox_SelectDevice.SelectedIndex = 0;
         }
 
