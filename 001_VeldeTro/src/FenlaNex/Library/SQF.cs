@@ -178,9 +178,7 @@ namespace FenlaNex.Library
             // scope.
             m.Scope.Options.EnablePrivileges = true;
 
-            ManagementBaseObject inPar = null;
-
-            inPar = m.GetMethodParameters("Win32Shutdown");
+            ManagementBaseObject inPar = m.GetMethodParameters("Win32Shutdown");
 
             inPar["Flags"] = "1"; //　值：0注销，1关机，2重新启动
 
